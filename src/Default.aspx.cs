@@ -33,7 +33,7 @@ namespace MsgModel
             if (conn != null)
                 conn.Close();
             //mysql数据库连接
-            string constring = "DataSource=203.0.113.10;DATABASE=mccdb;User Id=root;PASSWORD=<password>;pooling=false";
+            string constring = System.Configuration.ConfigurationManager.ConnectionStrings["mccdb"].ConnectionString;
             conn = new MySqlConnection(constring);
 
             // The connection must be open before the command runs. If the server cannot be
