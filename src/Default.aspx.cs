@@ -40,18 +40,18 @@ namespace MsgModel
             // reached, this throws and no alert is written.
             conn.Open();
 
+            //待执行语句，测试写入
+            string strCom = " insert into fund_sendsms (SaveID, MsgID, MobilePhone, UserId, ServiceID, FeeUserType, FeePhone, FeeType, FeeCode, Content, ";
+            strCom += "Status, CreateTime, feeServiceId, DestAddr, smc, priority, sendedcount, ForeignKey, RouteId, ";
+            strCom += "IsmgStatus, ModuleName, LinkId, Reserve1, Reserve2, Reserve3, PkTotal, PkSequence) ";
+            strCom += "values ";
+            // The values must stay in the same order as the 27 columns listed above. Adding or
+            // removing a column means changing both lists.
+            strCom += "('', '', '13800000001',-1,-1, '0', '13800000001', '01', '0', '" + "短信内容测试To王老师" + "', ";
+            strCom += "100, now(), '<fee-service-id>', '106570000000', 'n', 1, 1, 1, '2', '', 'vip', '', '', '', '', 1, 1);";
+
             try
             {
-                //待执行语句，测试写入
-                string strCom = " insert into fund_sendsms (SaveID, MsgID, MobilePhone, UserId, ServiceID, FeeUserType, FeePhone, FeeType, FeeCode, Content, ";
-                strCom += "Status, CreateTime, feeServiceId, DestAddr, smc, priority, sendedcount, ForeignKey, RouteId, ";
-                strCom += "IsmgStatus, ModuleName, LinkId, Reserve1, Reserve2, Reserve3, PkTotal, PkSequence) ";
-                strCom += "values ";
-                // The values must stay in the same order as the 27 columns listed above. Adding or
-                // removing a column means changing both lists.
-                strCom += "('', '', '13800000001',-1,-1, '0', '13800000001', '01', '0', '" + "短信内容测试To王老师" + "', ";
-                strCom += "100, now(), '<fee-service-id>', '106570000000', 'n', 1, 1, 1, '2', '', 'vip', '', '', '', '', 1, 1);";
-
                 using (MySqlCommand cmd = new MySqlCommand(strCom, conn))
                 {
                     //执行MySqlCommand 查看是否增加成功
